@@ -16,6 +16,11 @@ namespace Ora02292
 {
   public class Startup
   {
+    public Startup(IConfiguration configuration)
+    {
+      Configuration = configuration;
+    }
+
     public IConfiguration Configuration { get; }
 
     public void ConfigureServices(IServiceCollection services)

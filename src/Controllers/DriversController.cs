@@ -34,7 +34,7 @@ namespace Ora02292.Controllers
             };
 
             await DriversService.Instance.AddDriverAndCar(driver);
-            // Returns the Id set above once the add has completed.
+            // Returns the Id that the add stored, which removeDriver takes.
             return driver.Id;
         }
 
